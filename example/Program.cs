@@ -13,7 +13,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
     var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0)
         continue;
-    var click = Engine.objects.Select(o => o.GetComponent<Click>()).FirstOrDefault(c => c != null);
+    var click = words[0] == "facebook" || words[0] == "web" ? Engine.objects.Select(o => o.GetComponent<Click>()).FirstOrDefault(c => c != null) : null;
     if (words[0] == "facebook")
         click?.OnclickFB();
     else if (words[0] == "web")

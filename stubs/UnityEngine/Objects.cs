@@ -91,10 +91,13 @@ namespace UnityEngine
             set
             {
                 if (value != shown)
-                    Console.WriteLine("[" + gameObject.name + "] " + (value ? "shown" : "hidden"));
+                    Show(value ? "shown" : "hidden");
                 shown = value;
             }
         }
+
+        // One line of the screen: what the player sees of this object.
+        internal void Show(string what) => Console.WriteLine("[" + gameObject.name + "] " + what);
     }
 
     public class MonoBehaviour : Behaviour
@@ -110,7 +113,9 @@ namespace UnityEngine
 
         internal void RunInvokes()
         {
-            foreach (var (method, first, rate) in repeats ?? new List<(string, int, int)>())
+            if (repeats == null)
+                return;
+            foreach (var (method, first, rate) in repeats)
                 if (Engine.frame >= first && (Engine.frame - first) % rate == 0)
                     Send(method);
         }
@@ -211,7 +216,7 @@ namespace UnityEngine.UI
             set
             {
                 if (value != shownText)
-                    Console.WriteLine("[" + gameObject.name + "] " + value);
+                    Show(value);
                 shownText = value;
             }
         }
