@@ -32,7 +32,7 @@ public class OwlControler : MonoBehaviour
         Anim = GetComponent<Animator>();
         Dead = false;
         Audio = GetComponent<AudioSource>();
-        InitialRotate[3] = 0;
+        InitialRotate[3] = 1;
         DeadScreen.enabled = false;
         Resultat.enabled = false;
     }

@@ -191,6 +191,7 @@ public class GameTests
         Assert.Empty(Walls());
         Assert.False(owl.DeadScreen.enabled);
         Assert.Equal(new Vector2(-5, 0), (Vector2)Owl().transform.position);
+        Assert.Equal(1f, Owl().transform.rotation.w);
         Engine.Frame();
         Assert.Equal("Score: 0", Find<GenerateWall>().ScoreText.text);
     }
