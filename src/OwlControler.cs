@@ -45,7 +45,7 @@ public class OwlControler : MonoBehaviour
     void Update()
     {
 		//Permet de trouver l'endroit de l'oiseau dans l'ecran
-        Vector2 ScreenSize = Camera.main.WorldToScreenPoint(transform.position);
+        Vector2 ScreenPosition = Camera.main.WorldToScreenPoint(transform.position);
 
         //Test permettant d'appliquer la physique adequate en cas de mort 
 
@@ -61,7 +61,7 @@ public class OwlControler : MonoBehaviour
             }
 
             // Leaving the top or the bottom of the screen kills the bird just like hitting a wall.
-            if (ScreenSize.y > Screen.height || ScreenSize.y < 0)
+            if (ScreenPosition.y > Screen.height || ScreenPosition.y < 0)
             {
                 DestroyOwl();
             }
