@@ -25,7 +25,7 @@ public class Titlejump : MonoBehaviour {
 	//Cette fonction permet de réaliser le saut
     public void jump()
     {
-        Rb.velocity = new Vector2(5, 0);
+        Rb.velocity = Speed;
         Rb.AddForce(Jump);
 
         Audio.PlayOneShot(FlapSound);
